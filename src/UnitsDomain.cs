@@ -1,0 +1,17 @@
+namespace HelperControls
+{
+    /// <summary>
+    /// Selects the unit table of a Units instance.
+    /// </summary>
+    public enum UnitsDomain
+    {
+        length,
+        force,
+        lineload,
+        area,
+        pressure,
+        moment,
+        momentOfInertia,
+        unitless,
+    }
+}
