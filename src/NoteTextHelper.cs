@@ -98,12 +98,12 @@ namespace HelperControls
 
         public void FlowDocAddImage(string path, int width)
         {
-            string sUnit = "<Paragraph> <Figure Width=";
+            string sUnit = "<Paragraph> <Figure Width=\"";
             sUnit += width.ToString();
-            sUnit += "> <BlockUiContainer> <Image Source=\"";
+            sUnit += "\"> <BlockUIContainer> <Image Source=\"";
             sUnit += path;
             sUnit += "\"/>";
-            sUnit += "/BlockUiContainer> </Figure> </Paragraph>";
+            sUnit += "</BlockUIContainer> </Figure> </Paragraph>";
             _AppendText += sUnit;
         }
 
