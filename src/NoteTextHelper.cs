@@ -141,6 +141,8 @@ namespace HelperControls
                 // "-" means the attribute is left out.
                 if (txt.BackgroundColor != "-")             docString = docString + " Background=\"" + txt.BackgroundColor + "\"";
                 if (txt.Font != "-")                        docString = docString + " Font=\"" + txt.Font + "\"";
+                if (txt.FontFamily != "-")                  docString = docString + " FontFamily=\"" + txt.FontFamily + "\"";
+                if (txt.FontStyle != "-")                   docString = docString + " FontStyle=\"" + txt.FontStyle + "\"";
                 if (txt.FontWeight != "-")                  docString = docString + " FontWeight=\"" + txt.FontWeight + "\"";
                 if (txt.FontSize != "-")                    docString = docString + " FontSize=\"" + txt.FontSize + "\"";
                 if (txt.Color != "-")                       docString = docString + " Foreground=\"" + txt.Color + "\"";
@@ -181,6 +183,8 @@ namespace HelperControls
                 docString += _FlowDocWordStart;
                 if (txt.BackgroundColor != "-") docString = docString + " Background=\"" + txt.BackgroundColor + "\"";
                 if (txt.Font != "-") docString = docString + " Font=\"" + txt.Font + "\"";
+                if (txt.FontFamily != "-") docString = docString + " FontFamily=\"" + txt.FontFamily + "\"";
+                if (txt.FontStyle != "-") docString = docString + " FontStyle=\"" + txt.FontStyle + "\"";
                 if (txt.FontWeight != "-") docString = docString + " FontWeight=\"" + txt.FontWeight + "\"";
                 if (txt.FontSize != "-") docString = docString + " FontSize=\"" + txt.FontSize + "\"";
                 if (txt.Color != "-") docString = docString + " Foreground=\"" + txt.Color + "\"";
