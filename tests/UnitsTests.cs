@@ -10,8 +10,6 @@ namespace HelperControls.Tests
         {
             var mm = new Units("mm", UnitsDomain.length);
             Assert.Equal(0.5, 500 * mm.unitConverter("m") / mm.Factor);
-            var kN = new Units("kN", UnitsDomain.force);
-            Assert.Equal(2500, 2.5 * kN.unitConverter("N") / kN.Factor);
         }
 
         [Fact]

@@ -69,11 +69,14 @@ namespace HelperControls.Converters
                     open.Add(name);
                     xaml.Append("<" + _Inlines[name] + ">");
                 }
-                else if (_Inlines.ContainsKey(name) && open.LastIndexOf(name) >= 0)
+                else if (_Inlines.ContainsKey(name))
                 {
                     int at = open.LastIndexOf(name);
-                    Close(at);
-                    open.RemoveRange(at, open.Count - at);
+                    if (at >= 0)
+                    {
+                        Close(at);
+                        open.RemoveRange(at, open.Count - at);
+                    }
                 }
             }
             AppendText(htmlString.Length);
