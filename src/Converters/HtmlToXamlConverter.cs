@@ -37,9 +37,9 @@ namespace HelperControls.Converters
                 empty &= string.IsNullOrWhiteSpace(text);
                 xaml.Append(SecurityElement.Escape(WebUtility.HtmlDecode(text)));
             }
-            void Close(int count)
+            void Close(int keep)
             {
-                for (int i = open.Count - 1; i >= count; i--)
+                for (int i = open.Count - 1; i >= keep; i--)
                 {
                     xaml.Append("</" + _Inlines[open[i]].Split(' ')[0] + ">");
                 }
