@@ -116,9 +116,9 @@ namespace HelperControls
             if (int.Parse(sUnit[sUnit.Length - 1].ToString()) > 0)
             {
                 retUnit += sUnit.Substring(0, sUnit.Length - 1);
-                retUnit += "< BaselineAlignment = \"Superscript\"";
+                retUnit += "<Run BaselineAlignment=\"Superscript\">";
                 retUnit += sUnit.Substring(sUnit.Length - 1);
-                retUnit += "> ]";
+                retUnit += "</Run>]";
             }
             else
             {
@@ -140,7 +140,7 @@ namespace HelperControls
                 docString += _FlowDocWordStart;
                 // "-" means the attribute is left out.
                 if (txt.BackgroundColor != "-")             docString = docString + " Background=\"" + txt.BackgroundColor + "\"";
-                if (txt.Font != "-")                        docString = docString + " Font=\"" + txt.Font + "\"";
+                if (txt.Font != "-" && txt.FontFamily == "-") docString = docString + " FontFamily=\"" + txt.Font + "\"";
                 if (txt.FontFamily != "-")                  docString = docString + " FontFamily=\"" + txt.FontFamily + "\"";
                 if (txt.FontStyle != "-")                   docString = docString + " FontStyle=\"" + txt.FontStyle + "\"";
                 if (txt.FontWeight != "-")                  docString = docString + " FontWeight=\"" + txt.FontWeight + "\"";
@@ -182,7 +182,7 @@ namespace HelperControls
             {
                 docString += _FlowDocWordStart;
                 if (txt.BackgroundColor != "-") docString = docString + " Background=\"" + txt.BackgroundColor + "\"";
-                if (txt.Font != "-") docString = docString + " Font=\"" + txt.Font + "\"";
+                if (txt.Font != "-" && txt.FontFamily == "-") docString = docString + " FontFamily=\"" + txt.Font + "\"";
                 if (txt.FontFamily != "-") docString = docString + " FontFamily=\"" + txt.FontFamily + "\"";
                 if (txt.FontStyle != "-") docString = docString + " FontStyle=\"" + txt.FontStyle + "\"";
                 if (txt.FontWeight != "-") docString = docString + " FontWeight=\"" + txt.FontWeight + "\"";

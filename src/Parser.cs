@@ -38,7 +38,7 @@ namespace HelperControls
             {
                 doubles = separdouble.Select(int.Parse).ToArray();
             }
-            catch (System.FormatException e)
+            catch (System.Exception e) when (e is System.FormatException || e is System.OverflowException)
             {
                 MessageBox.Show(e.Message, "Bad int format", MessageBoxButton.OK, MessageBoxImage.Stop);
             }
@@ -93,7 +93,7 @@ namespace HelperControls
                             {
                                 bGen = true;
                                 current = counter1 - lastChange - 1;
-                                step = System.Convert.ToInt32(strVerify.Substring(lastChange, current));
+                                if (current > 0) step = System.Convert.ToInt32(strVerify.Substring(lastChange, current));
                                 lastChange = counter1;
                                 endVal = step;
                                 newRot = false;
@@ -126,7 +126,7 @@ namespace HelperControls
                             {
                                 if (bGen)
                                 {
-                                    for (int i = beginVal; i < endVal + 1;)
+                                    for (int i = beginVal; step > 0 && i < endVal + 1;)
                                     {
                                         List.Add(i);
                                         i += step;

@@ -14,6 +14,9 @@ namespace HelperControls
             DoubleQuote = 3,
         }
 
+        /// <summary>
+        /// Runs have no Font attribute, so it is written as FontFamily unless FontFamily is set.
+        /// </summary>
         public string Font;
         public string FontFamily;
         public string FontSize;

@@ -31,7 +31,7 @@ namespace HelperControls
             new Unit("in", 39.370079040527344), new Unit("ft", 3.2808399200439453), new Unit("yards", 1.0936130285263062),
             new Unit("miles", 0.0006210000137798488)};
         static List<Unit> _force = new List<Unit> { new Unit("kN", 1.0), new Unit("N", 1000.0),
-            new Unit("MN", 0.0010000000474974513), new Unit("lb", 0.22480900585651398)};
+            new Unit("MN", 0.0010000000474974513), new Unit("lb", 224.8090057373047)};
         static List<Unit> _moment = new List<Unit> { new Unit("kNm", 1.0), new Unit("Nm", 1000.0),
             new Unit("MNm", 0.0010000000474974513)};
         static List<Unit> _lineload = new List<Unit> { new Unit("kN/m", 1.0), new Unit("N/m", 1000.0),

@@ -18,7 +18,7 @@ namespace HelperControls.Tests
         public void RunsAreGroupedIntoParagraphsByNextLine()
         {
             var note = new NoteTextHelper();
-            note.DocCreate(new TextProperties("a") { FontStyle = "Italic", FontWeight = "Bold" });
+            note.DocCreate(new TextProperties("a") { Font = "Arial", FontStyle = "Italic", FontWeight = "Bold" });
             note.FlowDocAppend(new TextProperties("b") { bNextLine = true });
             note.FlowDocAppend(new TextProperties(" c") { bNextLine = true, bHasSpecialAtStart = true, special = TextProperties.SpecialChar.LessThen });
 
@@ -26,7 +26,7 @@ namespace HelperControls.Tests
             Assert.Equal(2, paragraphs.Length);
             var first = paragraphs[0].Elements(_Ns + "Run").ToArray();
             Assert.Equal(new[] { "a", "b" }, first.Select(r => r.Value));
-            Assert.Equal(new[] { "FontStyle", "FontWeight" }, first[0].Attributes().Select(a => a.Name.LocalName));
+            Assert.Equal(new[] { "FontFamily", "FontStyle", "FontWeight" }, first[0].Attributes().Select(a => a.Name.LocalName));
             Assert.Empty(first[1].Attributes());
             Assert.Equal("< c", paragraphs[1].Value);
         }
@@ -35,8 +35,10 @@ namespace HelperControls.Tests
         public void FlowDocText2ClosesTheLastParagraph()
         {
             var note = new NoteTextHelper();
-            note.DocCreate(new TextProperties("open"));
-            Assert.Equal("open", Assert.Single(Paragraphs(note.FlowDocText2())).Value);
+            note.DocCreate(new TextProperties("open") { Font = "Arial" });
+            var paragraph = Assert.Single(Paragraphs(note.FlowDocText2()));
+            Assert.Equal("open", paragraph.Value);
+            Assert.Equal("Arial", (string)paragraph.Element(_Ns + "Run").Attribute("FontFamily"));
             Assert.Throws<System.Xml.XmlException>(() => Paragraphs(note.FlowDocText()));
         }
 
@@ -66,6 +68,10 @@ namespace HelperControls.Tests
             Assert.Equal("Superscript", (string)runs[2].Attribute("BaselineAlignment"));
             Assert.Equal("8", (string)runs[2].Attribute("FontSize"));
             Assert.Throws<IndexOutOfRangeException>(() => note.FlowDocAppendUnits(""));
+
+            var formatted = XElement.Parse("<Paragraph>" + note.FlowDocFormatUnits("cm4") + "</Paragraph>");
+            Assert.Equal(" [cm4]", formatted.Value);
+            Assert.Equal("Superscript", (string)formatted.Element("Run").Attribute("BaselineAlignment"));
         }
 
         [Fact]

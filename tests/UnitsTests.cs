@@ -10,6 +10,7 @@ namespace HelperControls.Tests
         {
             var mm = new Units("mm", UnitsDomain.length);
             Assert.Equal(0.5, 500 * mm.unitConverter("m") / mm.Factor);
+            Assert.Equal(224.8, new Units("kN", UnitsDomain.force).unitConverter("lb"), 1);
         }
 
         [Fact]
