@@ -27,7 +27,7 @@ namespace HelperControls
         /// Several factors are float-rounded, for example MN at 0.0010000000474974513 and mm4 at
         /// 999999995904. Results built from them carry about seven significant digits.
         /// </summary>
-        static List<Unit> _lenght = new List<Unit> { new Unit("m", 1.0), new Unit("cm", 100.0), new Unit("mm", 1000.0),
+        static List<Unit> _length = new List<Unit> { new Unit("m", 1.0), new Unit("cm", 100.0), new Unit("mm", 1000.0),
             new Unit("in", 39.370079040527344), new Unit("ft", 3.2808399200439453), new Unit("yards", 1.0936130285263062),
             new Unit("miles", 0.0006210000137798488)};
         static List<Unit> _force = new List<Unit> { new Unit("kN", 1.0), new Unit("N", 1000.0),
@@ -48,15 +48,15 @@ namespace HelperControls
         /// Starts as the length table. The constructor sets it by domain and falls back to length
         /// for unknown domains.
         /// </summary>
-        public List<Unit> Current = _lenght;
-        private UnitsDomain _unit;
+        public List<Unit> Current = _length;
+        private UnitsDomain _domain;
         int index;
 
-        public Units(string name, UnitsDomain unit)
+        public Units(string name, UnitsDomain domain)
         {
-            switch (unit) {
+            switch (domain) {
                 case UnitsDomain.length:
-                    Current = _lenght;
+                    Current = _length;
                     break;
                 case UnitsDomain.force:
                     Current = _force;
@@ -79,11 +79,11 @@ namespace HelperControls
                 case UnitsDomain.unitless:
                     Current = _nounits;
                     break;
-                default: Current = _lenght;
+                default: Current = _length;
                     break;
             }
             Name = name;
-            _unit = unit;
+            _domain = domain;
         }
 
         /// <summary>
