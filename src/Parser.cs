@@ -30,19 +30,19 @@ namespace HelperControls
         /// Splits on '-', 'x' and '/', so "2x3-4" gives {2, 3, 4}. A bad part shows a message box
         /// and returns null.
         /// </summary>
-        public static int[] Ints(string myDoubles)
+        public static int[] Ints(string myInts)
         {
-            int[] doubles = null;
-            string[] separdouble = myDoubles.Split('-','x','/');
+            int[] ints = null;
+            string[] separint = myInts.Split('-','x','/');
             try
             {
-                doubles = separdouble.Select(int.Parse).ToArray();
+                ints = separint.Select(int.Parse).ToArray();
             }
             catch (System.Exception e) when (e is System.FormatException || e is System.OverflowException)
             {
                 MessageBox.Show(e.Message, "Bad int format", MessageBoxButton.OK, MessageBoxImage.Stop);
             }
-            return doubles;
+            return ints;
         }
 
         // Defined for format used in robot
