@@ -44,8 +44,8 @@ namespace HelperControls
                 // two characters.
                 prevNote = prevNote.Remove(0, pos + 17);
             }
-            // The last 15 characters are the closing "</FlowDocument>" tag.
-            prevNote = prevNote.Remove(prevNote.Length - 15);
+            // The text ends with the closing "</FlowDocument>" tag.
+            prevNote = prevNote.Remove(prevNote.Length - _FlowDocEnd.Length);
             _AppendText = prevNote;
             _DocLines.Clear();
             // An empty run with bNextLine closes the first paragraph, so runs added later start a
@@ -75,8 +75,7 @@ namespace HelperControls
         public void FlowDocAppendUnits(string sUnit)
         {
             TextProperties txt = new TextProperties(" [");
-            int result;
-            if (int.TryParse(sUnit[sUnit.Length - 1].ToString(), out result))
+            if (int.TryParse(sUnit[sUnit.Length - 1].ToString(), out _))
             {
                 txt.Content += sUnit.Substring(0, sUnit.Length - 1);
                 _DocLines.Add(txt);
@@ -98,13 +97,13 @@ namespace HelperControls
 
         public void FlowDocAddImage(string path, int width)
         {
-            string sUnit = "<Paragraph> <Figure Width=\"";
-            sUnit += width.ToString();
-            sUnit += "\"> <BlockUIContainer> <Image Source=\"";
-            sUnit += path;
-            sUnit += "\"/>";
-            sUnit += "</BlockUIContainer> </Figure> </Paragraph>";
-            _AppendText += sUnit;
+            string sImage = "<Paragraph> <Figure Width=\"";
+            sImage += width.ToString();
+            sImage += "\"> <BlockUIContainer> <Image Source=\"";
+            sImage += path;
+            sImage += "\"/>";
+            sImage += "</BlockUIContainer> </Figure> </Paragraph>";
+            _AppendText += sImage;
         }
 
 
