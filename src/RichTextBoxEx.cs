@@ -19,14 +19,14 @@ namespace HelperControls
 
         public static readonly System.Windows.DependencyProperty HtmlTextProperty = System.Windows.DependencyProperty.RegisterAttached("HtmlText", typeof(string), typeof(HtmlTextBoxProperties), new System.Windows.UIPropertyMetadata("", OnHtmlTextChanged));
 
-        public static string GetHtmlText(TextBlock wb)
+        public static string GetHtmlText(TextBlock textBlock)
         {
-            return wb.GetValue(HtmlTextProperty) as string;
+            return textBlock.GetValue(HtmlTextProperty) as string;
         }
 
-        public static void SetHtmlText(TextBlock wb, string html)
+        public static void SetHtmlText(TextBlock textBlock, string html)
         {
-            wb.SetValue(HtmlTextProperty, html);
+            textBlock.SetValue(HtmlTextProperty, html);
         }
 
         /// <summary>
@@ -34,8 +34,8 @@ namespace HelperControls
         /// </summary>
         private static void OnHtmlTextChanged(System.Windows.DependencyObject depObj, System.Windows.DependencyPropertyChangedEventArgs e)
         {
-            var richTextBox = depObj as TextBlock;
-            if (richTextBox == null)
+            var textBlock = depObj as TextBlock;
+            if (textBlock == null)
             {
                 return;
             }
@@ -47,9 +47,7 @@ namespace HelperControls
             InlineCollection inlines;
             try
             {
-                string str = HtmlToXamlConverter.ConvertHtmlToXaml(html, false);
-                object orig = XamlReader.Parse(str);
-                var Sect = (Section)orig;
+                var Sect = (Section)XamlReader.Parse(HtmlToXamlConverter.ConvertHtmlToXaml(html, false));
                 // Only the first paragraph is used. Later blocks of the converted HTML are
                 // dropped.
                 Paragraph para = (Paragraph)Sect.Blocks.FirstBlock;
@@ -63,11 +61,11 @@ namespace HelperControls
             }
             // Copied to an array first so that moving items into the TextBlock does not change the
             // collection being walked.
-            Inline[] tmplArray = new Inline[inlines.Count];
-            inlines.CopyTo(tmplArray, 0);
-            richTextBox.Inlines.Clear();
-            foreach (var item in tmplArray) {
-                richTextBox.Inlines.Add(item);
+            Inline[] inlineArray = new Inline[inlines.Count];
+            inlines.CopyTo(inlineArray, 0);
+            textBlock.Inlines.Clear();
+            foreach (var item in inlineArray) {
+                textBlock.Inlines.Add(item);
             }
         }
     }
